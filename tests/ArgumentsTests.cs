@@ -8,12 +8,13 @@ namespace Tests
 		[Fact]
 		public void SplitsNamedAndUnnamedSwitches()
 		{
-			var arguments = new Arguments(new[] { "-size:10", "--name=\"John\"", "/v", "report.txt", "'my file'" });
+			var arguments = new Arguments(new[] { "-size:10", "--name=\"John\"", "/v", "report.txt", "'my file'", @"C:\My Files\a.txt", @"-path:C:\My Files\b.txt" });
 
 			Assert.Equal("10", arguments.Named["size"]);
 			Assert.Equal("John", arguments.Named["name"]);
 			Assert.Equal("", arguments.Named["v"]);
-			Assert.Equal(new object[] { "report.txt", "my file" }, arguments.Unnamed.ToArray());
+			Assert.Equal(@"C:\My Files\b.txt", arguments.Named["path"]);
+			Assert.Equal(new object[] { "report.txt", "my file", @"C:\My Files\a.txt" }, arguments.Unnamed.ToArray());
 		}
 
 		[Fact]

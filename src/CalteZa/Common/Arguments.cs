@@ -49,9 +49,9 @@ namespace CalteZa.Common
 		{
 			// Both double and single quotes are stripped from unnamed arguments and switch values.
 			char[] charsToTrim = {'"', '\''};
-			// Joining with spaces lets the regex re-split the whole line, so an argument holding
-			// spaces is split again unless it is quoted.
-			string commandLineString = String.Join(" ", args);
+			// The arguments are joined with spaces for the regex; one holding whitespace and no
+			// quotes is quoted first (after its switch name and : or =), so it is not split again.
+			string commandLineString = String.Join(" ", Array.ConvertAll(args, arg => Regex.Replace(arg, @"^((?:[/-]|--)\w+[:=])?([^'""]*\s[^'""]*)$", "$1\"$2\"")));
 			SDS_Debug.Print("Argument: {0}", commandLineString);
 			// Parse the switches
 			for (Match match = nameValueRegex.Match(commandLineString); match.Success; match = match.NextMatch())
